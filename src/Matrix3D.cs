@@ -133,7 +133,7 @@ namespace Matrix
             {
                 Console.WriteLine("Solution: ");
                 foreach (Object r in Result)
-                    Console.Write(r);
+                    Console.WriteLine(r);
             }
             return Environment.TickCount - time;
             
