@@ -82,8 +82,8 @@ namespace Matrix.Tests
             Assert.Contains("100\t1\t0", lines);
             int[] solutions = Enumerable.Range(0, lines.Length).Where(i => lines[i] == "Solution:").ToArray();
             Assert.Equal(2, solutions.Length);
-            double[] sharp = lines.Skip(solutions[0] + 1).Take(3).Select(l => double.Parse(l, CultureInfo.InvariantCulture)).ToArray();
-            double[] plus = lines.Skip(solutions[1] + 1).Take(3).Select(l => double.Parse(l, CultureInfo.InvariantCulture)).ToArray();
+            Func<int, double[]> values = s => lines.Skip(s + 1).Take(3).Select(l => double.Parse(l, CultureInfo.InvariantCulture)).ToArray();
+            double[] sharp = values(solutions[0]), plus = values(solutions[1]);
             for (int i = 0; i < 3; i++)
                 Assert.Equal(sharp[i], plus[i], 1e-12);
             Assert.StartsWith("Vrema 1", lines[solutions[0] + 4]);
