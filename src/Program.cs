@@ -33,16 +33,16 @@ namespace Matrix
             }
 
             // Right-hand side f[i] = i; both solvers get this same array.
-            double[] z = new double[order];
+            double[] f = new double[order];
             for (int i = 0; i < order; i++)
-                z[i] = i;
-            Sharp_time = matrix.EvaluateSharp(order, Num_of_iterations, z);
+                f[i] = i;
+            Sharp_time = matrix.EvaluateSharp(order, Num_of_iterations, f);
             Console.WriteLine("Vrema 1 (До#): {0}", Sharp_time);
 
-            int temp = 0;
-            PlusTime = EvaluatePlus(order, Num_of_iterations, z, ref temp);
+            int RefTime = 0;
+            PlusTime = EvaluatePlus(order, Num_of_iterations, f, ref RefTime);
             Console.WriteLine("Vrema 2 (C++): {0}", PlusTime);
-            Console.WriteLine("Vrema 2 (ref): {0}", temp);
+            Console.WriteLine("Vrema 2 (ref): {0}", RefTime);
             Console.ReadKey();
         }
     }
