@@ -132,7 +132,7 @@ namespace Matrix
             if (order < 10)
             {
                 Console.WriteLine("Solution: ");
-                foreach (Object r in Result)
+                foreach (double r in Result)
                     Console.WriteLine(r);
             }
             return Environment.TickCount - time;
